@@ -1,0 +1,42 @@
+// Stand-in for the Google Mobile Ads plug-in: no network, a load succeeds at once.
+// A banner loaded or an interstitial shown is counted and printed as one short line.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize();
+    }
+
+    public class AdRequest
+    {
+        public class Builder
+        {
+            public AdRequest Build() => new AdRequest();
+        }
+    }
+
+    public class BannerView
+    {
+        public static int loads;
+
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
+
+        public void LoadAd(AdRequest request) => Console.WriteLine("banner ad loaded: " + ++loads);
+    }
+
+    public class InterstitialAd
+    {
+        public static int shown;
+        private bool loaded;
+
+        public InterstitialAd(string adUnitId) { }
+
+        public void LoadAd(AdRequest request) => loaded = true;
+
+        public bool IsLoaded() => loaded;
+
+        public void Show() => Console.WriteLine("interstitial ad shown: " + ++shown);
+    }
+}
