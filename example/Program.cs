@@ -1,5 +1,4 @@
-// The start: this host plays Unity's part. It builds each level's objects as its scene would, calls Start, Update and
-// invoked methods by name, and reads one command a line: digits, go, wait S, pause, unpause, restart, menu, rate, mute, play.
+// The start: a host that plays Unity's part for the game's scripts; the README lists its commands.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,21 +18,16 @@ while ((line = Console.ReadLine()) != null)
     UIscript ui = Host.Get<UIscript>();
     switch (words[0])
     {
-        case "go": Host.Get<PassHolderScript>().GameStart(); break;
+        case "go": Host.Get<PassHolderScript>()?.GameStart(); break;
         case "wait": Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
-        case "pause": ui.Pause(); break;
-        case "unpause": ui.unPause(); break;
-        case "restart": ui.Restart(); break;
-        case "menu": ui.Menu(); break;
-        case "rate": ui.Rate(); break;
-        case "mute": Host.Get<MuteScript>().Mute(); break;
+        case "pause": ui?.Pause(); break;
+        case "unpause": ui?.unPause(); break;
+        case "restart": ui?.Restart(); break;
+        case "menu": ui?.Menu(); break;
+        case "rate": ui?.Rate(); break;
+        case "mute": Host.Get<MuteScript>()?.Mute(); break;
         case "play": Application.LoadLevel("Game"); break;
-        default:
-            foreach (char digit in words[0].Where(char.IsDigit))
-            {
-                Host.Get<NumberScript>().NumberPress(digit.ToString());
-            }
-            break;
+        default: Host.Type(words[0]); break;
     }
     Host.LoadRequested();
     Console.WriteLine(Status());
@@ -41,24 +35,20 @@ while ((line = Console.ReadLine()) != null)
 
 string Status()
 {
-    string status = Application.loadedLevelName;
     PassHolderScript holder = Host.Get<PassHolderScript>();
-    if (holder != null)
-    {
-        status += " | " + holder.sorulanPassText.text + " | typed " + holder.girilenPassText.text + " | timer " + holder.timerText.text
-            + " | " + holder.scoreText.text + " | " + holder.highScoreText.text;
-    }
-    return status + " | shown: " + string.Join(" ", Host.panels.Where(panel => panel.activeSelf).Select(panel => panel.name))
-        + " | volume " + AudioListener.volume;
+    string texts = holder == null ? "" : string.Join(" | ", "", holder.sorulanPassText.text, "typed " + holder.girilenPassText.text,
+        "timer " + holder.timerText.text, holder.scoreText.text, holder.highScoreText.text);
+    return Application.loadedLevelName + texts + " | shown: " + string.Join(" ", Host.panels.Where(panel => panel.activeSelf)
+        .Select(panel => panel.name)) + " | volume " + AudioListener.volume;
 }
 
 public static class Host
 {
     public const float Step = 1f / 64;
-    public static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-    public static readonly List<GameObject> panels = new List<GameObject>();
+    public static readonly List<MonoBehaviour> scripts = new();
+    public static readonly List<GameObject> panels = new();
 
-    public static T Get<T>() where T : MonoBehaviour => scripts.OfType<T>().FirstOrDefault();
+    public static T Get<T>() => scripts.OfType<T>().FirstOrDefault();
 
     public static void Load(string level)
     {
@@ -91,8 +81,8 @@ public static class Host
             holder.deathPanel = Panel("death", false);
             holder.AS = new AudioSource();
             holder.buttonAuido = new AudioClip { name = "button" };
-            holder.dogruSfireAudio = new AudioClip { name = "right pass" };
-            holder.yanlisSifreAudio = new AudioClip { name = "wrong pass" };
+            holder.dogruSfireAudio = new AudioClip { name = "right" };
+            holder.yanlisSifreAudio = new AudioClip { name = "wrong" };
             holder.patlamaAudio = new AudioClip { name = "boom" };
             holder.timeRemaining = 10;
             holder.AMS = Add<AudioManagerScript>();
@@ -105,7 +95,7 @@ public static class Host
         scripts.ForEach(script => Call(script, "Start"));
     }
 
-    // Runs the frames of so many seconds: each script's due invokes, then its Update, then the level LoadLevel asked for.
+    // Frames: each script's due invokes and Update, then the level asked for.
     public static void Run(float seconds)
     {
         Time.deltaTime = Step;
@@ -127,6 +117,15 @@ public static class Host
         }
     }
 
+    // The keypad's digit buttons.
+    public static void Type(string digits)
+    {
+        foreach (char digit in digits.Where(char.IsDigit))
+        {
+            Get<NumberScript>()?.NumberPress(digit.ToString());
+        }
+    }
+
     public static void LoadRequested()
     {
         if (Application.requestedLevel != null)
@@ -144,7 +143,7 @@ public static class Host
 
     private static GameObject Panel(string name, bool shown)
     {
-        GameObject panel = new GameObject(name);
+        GameObject panel = new(name);
         panel.SetActive(shown);
         panels.Add(panel);
         return panel;
@@ -152,6 +151,6 @@ public static class Host
 
     private static void Call(MonoBehaviour script, string method)
     {
-        script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, null);
+        script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(script, null);
     }
 }

@@ -1,19 +1,18 @@
-// Stand-in for the Google Mobile Ads plug-in: no network, a load succeeds at once.
-// A banner loaded or an interstitial shown is counted and printed as one short line.
+// Stand-in for the Google Mobile Ads plug-in: no network, a load succeeds at once, an ad is counted and printed.
 using System;
 
 namespace GoogleMobileAds.Api
 {
     public class AdSize
     {
-        public static readonly AdSize Banner = new AdSize();
+        public static readonly AdSize Banner = new();
     }
 
     public class AdRequest
     {
         public class Builder
         {
-            public AdRequest Build() => new AdRequest();
+            public AdRequest Build() => new();
         }
     }
 

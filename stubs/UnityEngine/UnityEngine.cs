@@ -1,37 +1,32 @@
-// Stand-in for the Unity engine: only the members the game's scripts and the example host use.
-// Nothing is drawn or heard: a sound played or a URL opened is printed as one short line.
+// Stand-in for the Unity engine: what the scripts and the host use. Sounds and URLs are printed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public class Component
+    public class MonoBehaviour
     {
         public GameObject gameObject;
-
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-    }
-
-    public class MonoBehaviour : Component
-    {
-        // What Invoke was asked to call, by method name, with the seconds left; the host calls it when they run out.
-        public readonly Dictionary<string, float> invoked = new Dictionary<string, float>();
+        // The methods Invoke was asked for, with the seconds left before the host calls them.
+        public readonly Dictionary<string, float> invoked = new();
 
         public void Invoke(string methodName, float time) => invoked[methodName] = time;
+
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class GameObject
     {
         public string name;
         public bool activeSelf = true;
-        private readonly List<Component> components = new List<Component>();
+        private readonly List<MonoBehaviour> components = new();
 
         public GameObject(string name) => this.name = name;
 
         public void SetActive(bool value) => activeSelf = value;
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : MonoBehaviour, new()
         {
             T component = new T { gameObject = this };
             components.Add(component);
@@ -80,7 +75,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        private static readonly Dictionary<string, int> ints = new();
 
         public static bool HasKey(string key) => ints.ContainsKey(key);
 
@@ -91,10 +86,8 @@ namespace UnityEngine
 
     public static class Random
     {
-        private static readonly System.Random random = new System.Random();
-
         // As in Unity, the maximum is excluded.
-        public static int Range(int min, int max) => random.Next(min, max);
+        public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
     }
 
     public static class Time
@@ -105,7 +98,7 @@ namespace UnityEngine
     public static class Application
     {
         public static string loadedLevelName;
-        // The level LoadLevel asked for; the host loads it at the end of the frame.
+        // The level LoadLevel asked for; the host loads it.
         public static string requestedLevel;
         public static string openedURL;
 
@@ -123,7 +116,7 @@ namespace UnityEngine.UI
         public Color color;
     }
 
-    public class Image : Component
+    public class Image : MonoBehaviour
     {
         public Sprite sprite;
     }
