@@ -20,7 +20,7 @@ public class GameTests
     // No pass starts with 0.
     private static void Die()
     {
-        Host.Type("0");
+        Host.Type("00");
         Host.Run(1);
     }
 

@@ -6,7 +6,10 @@ public class NumberScript : MonoBehaviour {
 
     public void NumberPress(string number)
     {
-        PHS.girilenPass += number;
-        PHS.Sorgula();
+        if (PassHolderScript.gameWorking)
+        {
+            PHS.girilenPass += number;
+            PHS.Sorgula();
+        }
     }
 }

@@ -144,7 +144,7 @@ public class PassHolderScript : MonoBehaviour {
 
         if(deathCount == 3)
         {
-            if (interstitial.IsLoaded())
+            if (interstitial != null && interstitial.IsLoaded())
             {
                 interstitial.Show();
             }
